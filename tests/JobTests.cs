@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -5,10 +6,15 @@ using Xunit;
 
 namespace WC7WordButtonAddin.Tests
 {
-    public class JobTests
+    public class JobTests : IDisposable
     {
         private readonly WCRegistry registry = new WCRegistry();
         private readonly string flag = WCRegistry.RegistryValueAddinConvertMessageBox;
+
+        public void Dispose()
+        {
+            Desktop.Install(false);
+        }
 
         [Fact]
         public void DoNotShowBoxStoresEveryToggleAndOkCloses()
