@@ -20,9 +20,11 @@ namespace WC7WordButtonAddin
         {
             RegistryKey key = Registry.CurrentUser.OpenSubKey(RegSoftware, true);
             RegistryKey mainKey = key.OpenSubKey(RegistryMainKey, true);
+            key.Close();
             if (mainKey != null)
             {
                 RegistryKey appKey = mainKey.OpenSubKey(RegistryAppName, true);
+                mainKey.Close();
                 if (appKey != null)
                 {
                     return appKey;
@@ -40,6 +42,7 @@ namespace WC7WordButtonAddin
             if (wcKey != null)
             {
                 string keyValue = (string)wcKey.GetValue(keyName);
+                wcKey.Close();
                 if (keyValue != null)
                 {
                     return keyValue.ToString();
@@ -73,6 +76,7 @@ namespace WC7WordButtonAddin
                     // default template...
                     string defaultTemplate = "Convert to HTML";
                     wcKey.SetValue(WCRegistry.RegistryValueAddinTemplate, defaultTemplate);
+                    wcKey.Close();
 
                     return defaultTemplate;
                 }
@@ -91,6 +95,7 @@ namespace WC7WordButtonAddin
             if (wcKey != null)
             {
                 wcKey.SetValue(WCRegistry.RegistryValueAddinTemplate, template);
+                wcKey.Close();
             }
         }
 
@@ -100,6 +105,7 @@ namespace WC7WordButtonAddin
             if (wcKey != null)
             {
                 wcKey.SetValue(keyName, value);
+                wcKey.Close();
             }
         }
 
