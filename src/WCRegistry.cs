@@ -45,7 +45,7 @@ namespace WC7WordButtonAddin
                 wcKey.Close();
                 if (keyValue != null)
                 {
-                    return keyValue.ToString();
+                    return keyValue;
                 }
             }
 
