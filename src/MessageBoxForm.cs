@@ -85,9 +85,9 @@ namespace WC7WordButtonAddin
 
 		private void cbkDoNotShowSaveAsWarning_CheckedChanged(object sender, EventArgs e)
 		{
-			WCRegistry cwRegistry = new WCRegistry();
+			WCRegistry wcRegistry = new WCRegistry();
 			// Saved on every toggle, so unchecking again stores false.
-			cwRegistry.SetRegistryKeyBool(_doNotShowKey, cbkDoNotShow.Checked);
+			wcRegistry.SetRegistryKeyBool(_doNotShowKey, cbkDoNotShow.Checked);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
