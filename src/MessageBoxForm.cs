@@ -46,7 +46,7 @@ namespace WC7WordButtonAddin
 			cbkDoNotShow.TabIndex = 2;
 			cbkDoNotShow.Text = "Do not show this message again.";
 			cbkDoNotShow.UseVisualStyleBackColor = true;
-			cbkDoNotShow.CheckedChanged += new EventHandler(cbkDoNotShowSaveAsWarning_CheckedChanged);
+			cbkDoNotShow.CheckedChanged += new EventHandler(cbkDoNotShow_CheckedChanged);
 			// 
 			// btnOK
 			// 
@@ -83,7 +83,7 @@ namespace WC7WordButtonAddin
 			InitializeComponent();
 		}
 
-		private void cbkDoNotShowSaveAsWarning_CheckedChanged(object sender, EventArgs e)
+		private void cbkDoNotShow_CheckedChanged(object sender, EventArgs e)
 		{
 			WCRegistry wcRegistry = new WCRegistry();
 			// Saved on every toggle, so unchecking again stores false.
